@@ -63,8 +63,9 @@ namespace B_BombsMonobehaviours.Tests
             limb.transform.SetParent(creature.transform);
             trigger.isTrigger = true;
 
+            GameObject hand = MidasHand();
             foreach (Collider touched in new[] { crate, limb, nuke, trigger })
-                MidasHand().SendMessage("OnTriggerEnter", touched);
+                hand.SendMessage("OnTriggerEnter", touched);
             Material gilded = crate.GetComponent<MeshRenderer>().material;
             Assert.Equal((Color.Gold, "Standard", Color.Gray, Color.Gray), (gilded.color, gilded.shader.name, shadow.color, sparks.color));
             Assert.Equal(ImpactProperties.Material.Wood, crate.GetComponent<ImpactProperties>().material);
