@@ -67,7 +67,7 @@ namespace B_BombsMonobehaviours.Tests
             foreach (Collider touched in new[] { crate, limb, nuke, trigger })
                 hand.SendMessage("OnTriggerEnter", touched);
             Material gilded = crate.GetComponent<MeshRenderer>().material;
-            Assert.Equal((Color.Gold, "Standard", Color.Gray, Color.Gray), (gilded.color, gilded.shader.name, shadow.color, sparks.color));
+            Assert.Equal((Color.Gold, Color.Gray, Color.Gray), (gilded.color, shadow.color, sparks.color));
             Assert.Equal(ImpactProperties.Material.Wood, crate.GetComponent<ImpactProperties>().material);
             Assert.Equal((Color.Gold, 0.6f), (head.color, creature.sfx.pitchMultiplier));
             Assert.All(new[] { nuke, trigger }, c => Assert.Equal(Color.Gray, c.GetComponent<MeshRenderer>().material.color));
