@@ -14,10 +14,10 @@ namespace B_BombsMonobehaviours
         /// </summary>
         public void OnTriggerEnter(Collider collider)
         {
-            LighterTarget i = collider.GetComponent<LighterTarget>();
-            if (i)
+            LighterTarget target = collider.GetComponent<LighterTarget>();
+            if (target)
             {
-                i.Flame();
+                target.Flame();
             }
         }
     }
