@@ -31,10 +31,10 @@ namespace B_BombsMonobehaviours
             if (GetComponentInParentOut(root, out StressLevelZero.Pool.Poolee poolee))
             {
                 root = poolee.transform;
-                PuppetMasta.BehaviourBaseNav b = root.GetComponentInChildren<PuppetMasta.BehaviourBaseNav>();
-                if (b)
+                PuppetMasta.BehaviourBaseNav behaviour = root.GetComponentInChildren<PuppetMasta.BehaviourBaseNav>();
+                if (behaviour)
                 {
-                    b.sfx.pitchMultiplier = 0.6f;
+                    behaviour.sfx.pitchMultiplier = 0.6f;
                 }
             }
             else
@@ -50,8 +50,8 @@ namespace B_BombsMonobehaviours
             // Objects whose root name contains this text are left unchanged.
             if (root.name.Contains("Cluster Nuke")) return;
 
-            foreach (var i in root.GetComponentsInChildren<StressLevelZero.Combat.ImpactProperties>())
-                i.material = StressLevelZero.Combat.ImpactProperties.Material.Wood;
+            foreach (var properties in root.GetComponentsInChildren<StressLevelZero.Combat.ImpactProperties>())
+                properties.material = StressLevelZero.Combat.ImpactProperties.Material.Wood;
 
             foreach (var mesh in root.GetComponentsInChildren<Renderer>())
             {
